@@ -16,10 +16,9 @@ namespace PatentNet {
             java.util.StringTokenizer idz1 =  new java.util.StringTokenizer(idz.nextToken());
             int m = parseMonth(idz1.nextToken());
             int d = java.lang.Integer.parseInt(idz1.nextToken());
-            int y = java.lang.Integer.parseInt(idz.nextToken());
-            // The deprecated Date(int,int,int) constructor treats the year as an offset from 1900,
-            // so 1999 here becomes year 3899.
-            return new java.util.Date(y, m, d);
+            int y = java.lang.Integer.parseInt(idz.nextToken().Trim());
+            // The deprecated Date(int,int,int) constructor counts the year from 1900.
+            return new java.util.Date(y - 1900, m, d);
         } //parseDate
         /// <summary>
         /// Maps three-letter English month names case-insensitively to 0-11; anything else gives

@@ -100,15 +100,17 @@ namespace PatentNet
 			{
 				buf.Append(Citations[i] + ",");
 			}
-			// An empty array adds no field and no tab, so the later columns shift left.
+			// An empty array leaves its column empty; the tab still follows it.
 			if (Citations.Length > 0)
-				buf.Append(Citations[Citations.Length - 1] + "\t");
+				buf.Append(Citations[Citations.Length - 1]);
+			buf.Append("\t");
 			for (int i1 = 0; i1 < ReferencedBy.Length - 1; i1++)
 			{
 				buf.Append(ReferencedBy[i1] + ",");
 			}
 			if (ReferencedBy.Length > 0)
-				buf.Append(ReferencedBy[ReferencedBy.Length - 1] + "\t");
+				buf.Append(ReferencedBy[ReferencedBy.Length - 1]);
+			buf.Append("\t");
 			// Newlines become spaces so the record stays on one line.
 			buf.Append(getABST().Replace('\n', ' ') + "\t");
 			buf.Append(getACLM().Replace('\n', ' '));

@@ -25,9 +25,9 @@ namespace PatentNet
 			// once.
 			while (max_date.getTime() - min_date.getTime() >= 0)
 			{
-				int year = min_date.getYear();
-				// getYear and getMonth follow java.util.Date, where the month is zero-based; +1
-				// gives a calendar month for folder and file names.
+				int year = min_date.getYear() + 1900;
+				// getYear and getMonth follow java.util.Date, where the year counts from 1900 and the
+				// month from zero; the additions give calendar values for folder and file names.
 				int month = min_date.getMonth() + 1;
 				int day = min_date.getDate();
 				java.io.File year_dir = new java.io.File(dir, year.ToString());
