@@ -443,7 +443,8 @@ namespace java.awt
     public class TextArea : TextComponent
     {
         public TextArea(string text)
-            : base(() => new SWF.TextBox { Multiline = true, ScrollBars = SWF.ScrollBars.Both, WordWrap = false, MaxLength = 0, Text = text.Replace("\n", "\r\n") })
+            : base(() => new SWF.TextBox { Multiline = true, ScrollBars = SWF.ScrollBars.Both, WordWrap = false, MaxLength = 0, Text = text.Replace("\n", "\r\n"),
+                SelectionStart = 0, SelectionLength = 0 })
         {
         }
     }

@@ -75,6 +75,22 @@ namespace PatentNet.Tests
         }
 
         [Fact]
+        public void EndNoteLeavesOutAPatentWithoutAnIssueDate()
+        {
+            string folder = Windows.TempFolder();
+            string page = System.IO.File.ReadAllText(System.IO.Path.Combine(Patents, "US7000001.htm"));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "US7000001.htm"), page.Replace("<br><b>Issue date</b>: Mar 7, 2006", ""));
+            Assert.Equal("FN ISI Export Format\nVR 1.0\nEF\n", new PatentAnalyzer(new java.io.File(folder)).toEndNote());
+        }
+
+        [Fact]
+        public void FamilySizeIsNoneWithoutAFamilyListAndOneWithoutACount()
+        {
+            Assert.Equal(0, espPatentGrabber.parseFamily("<p>No family was found for US1.</p>"));
+            Assert.Equal(1, espPatentGrabber.parseFamily("<p>The family list for US1 holds several application(s).</p>"));
+        }
+
+        [Fact]
         public void KeywordsCountsThePatentsHoldingEachWord()
         {
             string[] lines = Lines("Keywords");
