@@ -10,7 +10,8 @@ public partial class GooglePatentGrabber {
             try {
                 string content = search(search_string);
                 Hashtable pages = new Hashtable();
-                pages.put(parse_start(""),content);
+                // The first page has no start, the key that parse_all_pages gives such links.
+                pages.put("",content);
                 string[] links = parse_pages(content);
                 for (int i = 0;i<links.Length;i++)
                     parse_all_pages(links[i],pages);

@@ -241,8 +241,6 @@ namespace java.awt
 
         public void removeMouseMotionListener(MouseMotionListener l) { EventQueue.run(() => motionListeners.Remove(l)); }
 
-        public void setVisible(bool b) { EventQueue.run(() => control.Visible = b); }
-
         public new virtual object MemberwiseClone() { return base.MemberwiseClone(); }
     }
 
@@ -321,7 +319,7 @@ namespace java.awt
 
         public void addWindowListener(WindowListener l) { EventQueue.run(() => listeners.Add(l)); }
 
-        public new void setVisible(bool b)
+        public void setVisible(bool b)
         {
             EventQueue.run(() =>
             {

@@ -108,8 +108,6 @@ namespace java.io
 
     public class FilterOutputStream : OutputStream
     {
-        public FilterOutputStream(OutputStream @out) : this(@out.stream) { }
-
         internal FilterOutputStream(Stream stream) : base(stream) { }
     }
 
