@@ -1,4 +1,3 @@
-using com.ms.vjsharp.cor;
 namespace PatentNet
 {
 	public partial class PatentAnalyzerFrame

@@ -113,7 +113,8 @@ namespace PatentSites
             else if (host == "www.google.com" && path.StartsWith("/patents/") && path.EndsWith(".pdf"))
             {
                 type = "application/pdf";
-                return Pdf(Find(path.Substring(9, path.Length - 13)), path.Substring(9, path.Length - 13));
+                string number = path.Substring(9, path.Length - 13);
+                return Pdf(Find(number), number);
             }
             else if (host == "www.google.com" && path.StartsWith("/patents/"))
                 html = PatentPage(path.Substring(9));

@@ -49,7 +49,7 @@ namespace com.ms.vjsharp.lang
         /// <summary>Java's new String(byte[]): the bytes decoded in the platform's charset.</summary>
         public static string createString(sbyte[] bytes)
         {
-            return System.Text.Encoding.Default.GetString((byte[])(Array)bytes);
+            return java.io.Charsets.Default.GetString((byte[])(Array)bytes);
         }
     }
 }

@@ -193,12 +193,13 @@ namespace java.awt
 
         internal Component(Func<SWF.Control> create)
         {
-            control = EventQueue.call(create);
-            EventQueue.run(() =>
+            control = EventQueue.call(() =>
             {
-                control.SizeChanged += (s, e) => { width = control.Width; height = control.Height; };
-                width = control.Width;
-                height = control.Height;
+                SWF.Control c = create();
+                c.SizeChanged += (s, e) => { width = c.Width; height = c.Height; };
+                width = c.Width;
+                height = c.Height;
+                return c;
             });
         }
 
@@ -366,13 +367,11 @@ namespace java.awt
 
     public class Button : Component
     {
-        private readonly string label;
-
-        public Button(string label) : base(() => new ButtonControl { label = label }) { this.label = label; }
+        public Button(string label) : base(() => new ButtonControl { label = label }) { }
 
         public void addActionListener(ActionListener l)
         {
-            EventQueue.run(() => control.Click += (s, e) => l.actionPerformed(new ActionEvent(this, label)));
+            EventQueue.run(() => control.Click += (s, e) => l.actionPerformed(new ActionEvent(this, ((ButtonControl)control).label)));
         }
 
         /// <summary>Draws its label as it is, '&amp;' included, on one line clipped to the

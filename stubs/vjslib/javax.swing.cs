@@ -12,11 +12,11 @@ namespace javax.swing
         public const int DIRECTORIES_ONLY = 1;
         private java.io.File currentDirectory;
         private java.io.File selectedFile;
-        private int mode;
 
         public JFileChooser(java.io.File currentDirectory) { this.currentDirectory = currentDirectory; }
 
-        public void setFileSelectionMode(int mode) { this.mode = mode; }
+        /// <summary>The dialog always picks folders, DIRECTORIES_ONLY, the one mode used.</summary>
+        public void setFileSelectionMode(int mode) { }
 
         /// <summary>Asks for a folder, starting in the last one chosen; the answer is
         /// APPROVE_OPTION or CANCEL_OPTION.</summary>
