@@ -12,6 +12,7 @@ namespace PatentNet {
             java.io.BufferedReader reader = new java.io.BufferedReader(new java.io.InputStreamReader(proc.getInputStream()));
             string line;
             while((line=reader.readLine())!=null) java.lang.System.@out.println(line);
+            reader.close();
         } //poff
         
         public static void pon() {
@@ -20,6 +21,7 @@ namespace PatentNet {
             java.io.BufferedReader reader = new java.io.BufferedReader(new java.io.InputStreamReader(proc.getInputStream()));
             string line;
             while((line=reader.readLine())!=null) java.lang.System.@out.println(line);
+            reader.close();
         } //pon
     } //class ADSL
 }

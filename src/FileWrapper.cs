@@ -67,6 +67,7 @@ namespace PatentNet {
             java.lang.StringBuffer content = new java.lang.StringBuffer();
             string line;
             while((line=reader.readLine())!=null) content.append(line).append("\n");
+            reader.close();
             return content.ToString();
         } //open
     }// class FileWrapper

@@ -174,9 +174,9 @@ namespace PatentNet {
                     @string = @string.Substring(j+1);
                     int k = @string.IndexOf("<", StringComparison.Ordinal);
                     vec.add(@string.Substring(0, k).Trim());
-                    // Cuts back from the remaining string so the next search starts after the
+                    // Cuts at the end of the link text so the next search starts after the
                     // current link.
-                    @string = @string.Substring(j);
+                    @string = @string.Substring(k);
                     i = @string.IndexOf(s1, StringComparison.Ordinal);
                 } //while
             } //if
@@ -201,7 +201,7 @@ namespace PatentNet {
                     @string = @string.Substring(j+1);
                     int k = @string.IndexOf("<", StringComparison.Ordinal);
                     vec.add(@string.Substring(0, k).Trim());
-                    @string = @string.Substring(j);
+                    @string = @string.Substring(k);
                     i = @string.IndexOf(s1, StringComparison.Ordinal);
                 } //while
             } //if

@@ -34,6 +34,7 @@ public partial class GooglePatentGrabber:PatentGrabber,Runnable {
             URL url = new URL("http://www.google.com");
             HttpURLConnection connection = (HttpURLConnection) url.openConnection();
             cookie = ((URLConnection) connection).getHeaderField("Set-Cookie");
+            connection.disconnect();
         }
         public virtual string fix_url(string url) {
             StringBuffer buffer = new StringBuffer();

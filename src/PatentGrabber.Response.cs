@@ -32,6 +32,7 @@ namespace PatentNet
 			int n;
 			while ((n = input.read(bytes)) > -1)
 				buffer.Write((byte[])(System.Array)bytes, 0, n);
+			input.close();
 			return (sbyte[])(System.Array)buffer.ToArray();
 		}
 	}

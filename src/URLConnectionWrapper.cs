@@ -17,9 +17,15 @@ namespace PatentNet
 		{
 			BufferedWriter bufferedWriter;
 			bufferedWriter = new BufferedWriter(new OutputStreamWriter(this.urlConn.getOutputStream()));
-			bufferedWriter.write(@string);
-			bufferedWriter.flush();
-			bufferedWriter.close();
+			try
+			{
+				bufferedWriter.write(@string);
+				bufferedWriter.flush();
+			}
+			finally
+			{
+				bufferedWriter.close();
+			}
 		}
 		
 		[JavaThrownExceptions("1;java/lang/Exception;")]
@@ -33,6 +39,7 @@ namespace PatentNet
 			// readLine drops line breaks, so lines are joined with nothing between them.
 			while ((line = bufferedReader.readLine()) != null)
 				sb.append(line);
+			bufferedReader.close();
 			return sb.ToString();
 		}
 		

@@ -8,6 +8,7 @@ namespace PatentNet {
             java.net.HttpURLConnection conn = (java.net.HttpURLConnection)url.openConnection();
             // Keeps only the first Set-Cookie header; null if the server sends none.
             cookie = conn.getHeaderField("Set-Cookie");
+            conn.disconnect();
             java.lang.System.@out.println(cookie);
         } //initCookie
         

@@ -126,6 +126,7 @@ namespace PatentNet
 
 			if (response.Headers["Set-Cookie"] != null)
 				cookie = response.Headers["Set-Cookie"];
+			response.Close();
 		}
 	}
 }

@@ -86,6 +86,8 @@ namespace java.io
             int n = stream.Read((byte[])(Array)b, 0, b.Length);
             return n == 0 ? -1 : n;
         }
+
+        public void close() { stream.Close(); }
     }
 
     public class OutputStream
@@ -155,6 +157,8 @@ namespace java.io
         internal readonly TextReader reader;
 
         internal Reader(TextReader reader) { this.reader = reader; }
+
+        public void close() { reader.Close(); }
     }
 
     public class InputStreamReader : Reader

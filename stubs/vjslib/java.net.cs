@@ -78,6 +78,10 @@ namespace java.net
     public class HttpURLConnection : URLConnection
     {
         internal HttpURLConnection(string url) : base(url) { }
+
+        /// <summary>The reply was read whole and its connection freed when it came, so nothing is
+        /// left to release.</summary>
+        public void disconnect() { }
     }
 
     public static class URLEncoder
