@@ -12,11 +12,11 @@ namespace PatentNet {
         /// Expects "Mon D, YYYY", e.g. "Mar 5, 1999" gives month 2, day 5, year 1999.
         /// </summary>
         public static java.util.Date parseDate(string @string) {
-            java.util.StringTokenizer idz =  new java.util.StringTokenizer(@string, ",");
-            java.util.StringTokenizer idz1 =  new java.util.StringTokenizer(idz.nextToken());
-            int m = parseMonth(idz1.nextToken());
-            int d = java.lang.Integer.parseInt(idz1.nextToken());
-            int y = java.lang.Integer.parseInt(idz.nextToken().Trim());
+            java.util.StringTokenizer tokenizer =  new java.util.StringTokenizer(@string, ",");
+            java.util.StringTokenizer dayTokenizer =  new java.util.StringTokenizer(tokenizer.nextToken());
+            int m = parseMonth(dayTokenizer.nextToken());
+            int d = java.lang.Integer.parseInt(dayTokenizer.nextToken());
+            int y = java.lang.Integer.parseInt(tokenizer.nextToken().Trim());
             // The deprecated Date(int,int,int) constructor counts the year from 1900.
             return new java.util.Date(y - 1900, m, d);
         } //parseDate
@@ -65,11 +65,11 @@ namespace PatentNet {
             // is tried second.
             if(tmp==null) tmp = parseINS(raw_data);
             if(tmp!=null) {
-                java.util.StringTokenizer idz = new java.util.StringTokenizer(tmp, ",");
+                java.util.StringTokenizer tokenizer = new java.util.StringTokenizer(tmp, ",");
                 // Inventors are split on commas and trimmed; when both markers are absent IN is
                 // left as it was.
-                IN = new string[idz.countTokens()];
-                for(int i=0; i<IN.Length; i++) IN[i] = idz.nextToken().Trim();
+                IN = new string[tokenizer.countTokens()];
+                for(int i=0; i<IN.Length; i++) IN[i] = tokenizer.nextToken().Trim();
             } //if
             AN = parseAN(raw_data);
             // Same singular/plural fallback as for inventors.
@@ -106,11 +106,11 @@ namespace PatentNet {
             if(tmp!=null) {
                 // The publication number is taken as the word after "patent" in the page title; if
                 // "patent" is the last word nextToken throws.
-                java.util.StringTokenizer idz = new java.util.StringTokenizer(tmp);
-                while(idz.hasMoreTokens()) {
-                    string token = idz.nextToken();
+                java.util.StringTokenizer tokenizer = new java.util.StringTokenizer(tmp);
+                while(tokenizer.hasMoreTokens()) {
+                    string token = tokenizer.nextToken();
                     if(token.Equals("patent", StringComparison.OrdinalIgnoreCase)) {
-                        pn =  idz.nextToken();
+                        pn =  tokenizer.nextToken();
                         break;
                     } //if
                 } //while

@@ -9,7 +9,7 @@ public partial class GooglePatentGrabberFrame {
             filechooser.setFileSelectionMode(JFileChooser.DIRECTORIES_ONLY);
             if (filechooser.showOpenDialog(this)==JFileChooser.APPROVE_OPTION) {
                 try {
-                    GooglePatentGrabber grabber = new GooglePatentGrabber(textfield1.getText(),filechooser.getSelectedFile(),choice3.getSelectedIndex(),choice4.getSelectedIndex(),checkbox1.getState(),checkbox2.getState());
+                    GooglePatentGrabber grabber = new GooglePatentGrabber(searchField.getText(),filechooser.getSelectedFile(),forwardDepthChoice.getSelectedIndex(),backwardDepthChoice.getSelectedIndex(),pdfCheckbox.getState(),familyCheckbox.getState());
                     new java.lang.Thread(grabber).start();
                 }
                 catch (System.Exception exception) {

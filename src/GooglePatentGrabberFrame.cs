@@ -11,17 +11,17 @@ public partial class GooglePatentGrabberFrame:Frame,ActionListener {
         }
     }
         [com.ms.vjsharp.cor.JavaFlags(0)]
-        public TextField textfield1;
+        public TextField searchField;
         [com.ms.vjsharp.cor.JavaFlags(0)]
-        public Choice choice3;
+        public Choice forwardDepthChoice;
         [com.ms.vjsharp.cor.JavaFlags(0)]
-        public Choice choice4;
+        public Choice backwardDepthChoice;
         [com.ms.vjsharp.cor.JavaFlags(0)]
         public JFileChooser filechooser;
         [com.ms.vjsharp.cor.JavaFlags(0)]
-        public Checkbox checkbox1;
+        public Checkbox pdfCheckbox;
         [com.ms.vjsharp.cor.JavaFlags(0)]
-        public Checkbox checkbox2;
+        public Checkbox familyCheckbox;
         public GooglePatentGrabberFrame():base("Google Patent Grabber") {
             setSize(400,200);
             // With no layout manager, every control needs the explicit bounds set below, and the
@@ -30,9 +30,9 @@ public partial class GooglePatentGrabberFrame:Frame,ActionListener {
             addWindowListener(new GooglePatentGrabberFrame.WindowCloser());
             // The folder chooser starts in the working directory.
             filechooser = new JFileChooser(new File(java.lang.System.getProperty("user.dir")));
-            textfield1 = new TextField();
-            textfield1.setBounds(10, 30, 200, 20);
-            add(textfield1);
+            searchField = new TextField();
+            searchField.setBounds(10, 30, 200, 20);
+            add(searchField);
             Button button = new Button("Search & Grab");
             button.setBounds(250, 30, 100, 20);
             button.addActionListener(this);
@@ -43,25 +43,25 @@ public partial class GooglePatentGrabberFrame:Frame,ActionListener {
             Label forwardLabel = new Label("Forward Citations (descendants):");
             forwardLabel.setBounds(10, 130, 200, 20);
             add(forwardLabel);
-            choice3 = new Choice();
-            choice3.setBounds(210, 130, 50, 20);
-            add(choice3);
+            forwardDepthChoice = new Choice();
+            forwardDepthChoice.setBounds(210, 130, 50, 20);
+            add(forwardDepthChoice);
             Label backwardLabel = new Label("Backward Citations (ancestors):");
             backwardLabel.setBounds(10, 155, 200, 20);
             add(backwardLabel);
-            choice4 = new Choice();
-            choice4.setBounds(210, 155, 50, 20);
-            add(choice4);
-            checkbox1 = new Checkbox("PDF",false);
-            checkbox1.setBounds(10, 55, 200, 20);
-            add(checkbox1);
-            checkbox2 = new Checkbox("Family (esp@cenet)",false);
-            checkbox2.setBounds(10, 80, 200, 20);
-            add(checkbox2);
+            backwardDepthChoice = new Choice();
+            backwardDepthChoice.setBounds(210, 155, 50, 20);
+            add(backwardDepthChoice);
+            pdfCheckbox = new Checkbox("PDF",false);
+            pdfCheckbox.setBounds(10, 55, 200, 20);
+            add(pdfCheckbox);
+            familyCheckbox = new Checkbox("Family (esp@cenet)",false);
+            familyCheckbox.setBounds(10, 80, 200, 20);
+            add(familyCheckbox);
             // Both depth lists offer 0 to 9, so the chosen index is the depth itself.
             for (int i = 0;i<10;i++) {
-                choice3.addItem(i.ToString());
-                choice4.addItem(i.ToString());
+                forwardDepthChoice.addItem(i.ToString());
+                backwardDepthChoice.addItem(i.ToString());
             }
             setResizable(false);
             setVisible(true);

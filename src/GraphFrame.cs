@@ -66,7 +66,7 @@ public class GraphFrame:Frame,ActionListener,WindowListener {
             bool toggle = true;
             MenuItem menuitem = (MenuItem) actionevent.getSource();
             if (menuitem.getLabel().Equals("Relax"))
-                panel.c = panel.c^toggle;
+                panel.relaxing = panel.relaxing^toggle;
             if (menuitem.getLabel().Equals("Wall"))
                 panel.wall = panel.wall^toggle;
             if (menuitem.getLabel().Equals("Center"))

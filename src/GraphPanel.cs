@@ -22,7 +22,7 @@ namespace PatentNet
 		[JavaFlags(0)]
 		public java.lang.Thread relaxer;
 		[JavaFlags(0)]
-		public bool c;
+		public bool relaxing;
 		[JavaFlags(0)]
 		public bool weight;
 		[JavaFlags(0)]
@@ -68,8 +68,8 @@ namespace PatentNet
 			// here grows the arrays.
 			this.nodes = new Node[10000];
 			this.edges = new Edge[10000];
-			// c gates relax() in run(). Inside relax() a local named c holds the centre x instead.
-			this.c = true;
+			// relaxing gates relax() in run().
+			this.relaxing = true;
 			this.weight = true;
 			this.force_center = true;
 			this.wall = true;
@@ -114,14 +114,14 @@ namespace PatentNet
 			// A repeated label returns the existing index and keeps that node's position.
 			if ((n = this.findNode(lbl)) < 0)
 			{
-				Node l;
-				l = new Node();
+				Node node;
+				node = new Node();
 				// Starts anywhere in a 1000 by 1000 square; relax() pushes it inside the walls on
 				// its first pass.
-				l.x = 1000 * java.lang.Math.random();
-				l.y = 1000 * java.lang.Math.random();
-				l.lbl = lbl;
-				this.nodes[this.nnodes] = l;
+				node.x = 1000 * java.lang.Math.random();
+				node.y = 1000 * java.lang.Math.random();
+				node.lbl = lbl;
+				this.nodes[this.nnodes] = node;
 				return this.nnodes++;
 			}
 			return n;
@@ -163,13 +163,13 @@ namespace PatentNet
 		
 		public virtual void run()
 		{
-			java.lang.Thread a;
-			a = java.lang.Thread.currentThread();
+			java.lang.Thread current;
+			current = java.lang.Thread.currentThread();
 			// Exits once stop() clears relaxer or start() replaces it. The 10 ms sleep caps the
 			// loop near 100 steps a second.
-			while (this.relaxer == a)
+			while (this.relaxer == current)
 			{
-				if (this.c)
+				if (this.relaxing)
 					this.relax();
 				this.repaint();
 				try
@@ -188,11 +188,11 @@ namespace PatentNet
 		public virtual void relax()
 		{
 			java.awt.Dimension size;
-			double c, d;
+			double cx, cy;
 			size = this.getSize();
 			// Integer division happens before the conversion to double: a width of 401 gives 200.
-			c = size.width / 2;
-			d = size.height / 2;
+			cx = size.width / 2;
+			cy = size.height / 2;
 			for (int i = 0; i < this.nnodes; i++)
 			{
 				Node n0;
@@ -213,8 +213,8 @@ namespace PatentNet
 				}
 				if (this.force_center)
 				{
-					dx = n0.x - c;
-					dy = n0.y - d;
+					dx = n0.x - cx;
+					dy = n0.y - cy;
 					r = java.lang.Math.sqrt(dx * dx + dy * dy);
 					// The pull grows with distance times offset: a node 100 pixels from centre
 					// moves 0.0001*100*100 = 1 pixel per step.

@@ -161,18 +161,18 @@ namespace PatentNet {
                 string[] @string = PATENT[k].getINs();
                 if(@string!=null && @string.Length>0) {
                     for(int i=0; i<@string.Length; i++) {
-                        java.util.StringTokenizer idz = new java.util.StringTokenizer(@string[i]);
+                        java.util.StringTokenizer tokenizer = new java.util.StringTokenizer(@string[i]);
                         int count = 0;
-                        int tn = idz.countTokens();
+                        int tn = tokenizer.countTokens();
                         java.lang.StringBuffer lastNameBuff = new java.lang.StringBuffer();
                         string firstName = "";
-                        while(idz.hasMoreTokens()) {
+                        while(tokenizer.hasMoreTokens()) {
                             count++;
                             // The last word of each inventor name goes in front and the earlier
                             // words follow after a comma, e.g. "Smith John" gives "AU John,
                             // Smith".
-                            if(count>=tn) firstName = idz.nextToken();
-                            else lastNameBuff.append(" ").append(idz.nextToken());
+                            if(count>=tn) firstName = tokenizer.nextToken();
+                            else lastNameBuff.append(" ").append(tokenizer.nextToken());
                         } //while
                         buff.append("AU ").append(firstName).append(", ").append(lastNameBuff.ToString().Trim()).append("\n");
                     } //for
@@ -188,11 +188,11 @@ namespace PatentNet {
                 if(date!=null) {
                     // "Mon D, YYYY" splits on the comma into PD "Mon D" and PY "YYYY"; dates
                     // without a comma are omitted.
-                    java.util.StringTokenizer idz = new java.util.StringTokenizer(date, ",");
-                    if(idz.countTokens()>1) {
-                        string md = idz.nextToken().Trim();
+                    java.util.StringTokenizer tokenizer = new java.util.StringTokenizer(date, ",");
+                    if(tokenizer.countTokens()>1) {
+                        string md = tokenizer.nextToken().Trim();
                         buff.append("PD ").append(md).append("\n");
-                        string yr = idz.nextToken().Trim();
+                        string yr = tokenizer.nextToken().Trim();
                         buff.append("PY ").append(yr).append("\n");
                     } //if
                 } //if

@@ -14,7 +14,7 @@ namespace PatentNet
 			this.setLayout(null);
 			// Closing this frame ends the whole process, unlike TextAreaFrame, which only disposes
 			// itself.
-			this.addWindowListener(new PatentAnalyzerFrame.AnonymousInnerClassHelper(this));
+			this.addWindowListener(new PatentAnalyzerFrame.WindowCloser(this));
 			// The chooser opens in the process working directory.
 			this.filechooser = new javax.swing.JFileChooser(new java.io.File(java.lang.System.getProperty("user.dir")));
 			java.awt.Button PNbutton;
@@ -72,20 +72,20 @@ namespace PatentNet
 
 		[InnerAttribute()]
 		[JavaFlags(32)]
-		public class AnonymousInnerClassHelper : java.awt.@event.WindowAdapter
+		public class WindowCloser : java.awt.@event.WindowAdapter
 		{
 			[JavaFlags(32770)]
 			[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-			private PatentAnalyzerFrame InnerPatentAnalyzerFrame;
+			private PatentAnalyzerFrame frame;
 			
 			public override void windowClosing(java.awt.@event.WindowEvent e)
 			{
 				java.lang.System.exit(0);
 			}
 
-			public AnonymousInnerClassHelper(PatentAnalyzerFrame enclosingInstance)
+			public WindowCloser(PatentAnalyzerFrame enclosingInstance)
 			{
-				this.InnerPatentAnalyzerFrame = enclosingInstance;
+				this.frame = enclosingInstance;
 			}
 
 			[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]

@@ -37,13 +37,13 @@ namespace PatentNet
 				if (!year_dir.exists())
                     year_dir.mkdir();
 				// Query date, e.g. year 2005, month 3, day 7 gives "20050307".
-				string y = year + StringUtils.to2(month) + StringUtils.to2(day);
-				java.io.File p = new java.io.File(year_dir, y + ".txt");
+				string date = year + StringUtils.to2(month) + StringUtils.to2(day);
+				java.io.File p = new java.io.File(year_dir, date + ".txt");
 				// Existing day files are skipped, so a rerun resumes; days with no hits write no
 				// file and are fetched again.
 				if (!p.exists())
 				{
-					string[] pns = parsePNs(y);
+					string[] pns = parsePNs(date);
 					if (pns.Length > 0)
 					{
                         new FileWrapper(p).save(pns);
@@ -69,7 +69,7 @@ namespace PatentNet
 			// or a no-match page.
 			for (; ;)
 			{
-				string s = qd(date, nextlist);
+				string s = queryDate(date, nextlist);
 				if (s == null)
 				{
 					break;
@@ -101,7 +101,7 @@ namespace PatentNet
 			return allpns.ToArray();
 		}
 
-		public virtual string qd(string date, int nextlist)
+		public virtual string queryDate(string date, int nextlist)
 		{
             string prefix = @"http://patft.uspto.gov/netacgi/nph-Parser?Sect1=PTO2&Sect2=HITOFF&u=%2Fnetahtml%2FPTO%2Fsearch-adv.htm&r=0&f=S&l=50&d=PALL&OS=isd%2F";            
 			string s = prefix + date;

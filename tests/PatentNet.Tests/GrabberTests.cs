@@ -22,11 +22,11 @@ namespace PatentNet.Tests
             string folder = Windows.TempFolder();
             var frame = new GooglePatentGrabberFrame();
             frame.filechooser = new FolderChoice(folder);
-            frame.textfield1.setText("solar");
-            frame.choice3.select(1);
-            frame.choice4.select(1);
-            frame.checkbox1.setState(true);
-            frame.checkbox2.setState(true);
+            frame.searchField.setText("solar");
+            frame.forwardDepthChoice.select(1);
+            frame.backwardDepthChoice.select(1);
+            frame.pdfCheckbox.setState(true);
+            frame.familyCheckbox.setState(true);
             frame.actionPerformed(new ActionEvent(frame, "Search & Grab"));
             frame.dispose();
             string family = Path.Combine(folder, "US7000003_family.htm");
@@ -43,7 +43,7 @@ namespace PatentNet.Tests
             int before = Frame.getFrames().Length;
             var frame = new GooglePatentGrabberFrame();
             frame.filechooser = new FolderChoice(null);
-            frame.textfield1.setText("solar");
+            frame.searchField.setText("solar");
             frame.actionPerformed(new ActionEvent(frame, "Search & Grab"));
             frame.dispose();
             Assert.Equal(before + 1, Frame.getFrames().Length);
