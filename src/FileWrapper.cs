@@ -33,7 +33,7 @@ namespace PatentNet {
             // FileWriter truncates an existing file and uses the platform default encoding.
             java.io.BufferedWriter writer = new java.io.BufferedWriter(new java.io.FileWriter(file));
             for(int i=0; i<obj.Length; i++) {
-                ((java.io.Writer)writer).write(obj[i].ToString());
+                writer.write(obj[i].ToString());
                 writer.newLine();
             }
             writer.flush(); writer.close();
@@ -48,13 +48,13 @@ namespace PatentNet {
         /// </summary>
         public virtual void save(sbyte[] data) {
           java.io.BufferedOutputStream @out = new java.io.BufferedOutputStream(new java.io.FileOutputStream(file));
-          ((java.io.FilterOutputStream)@out).write(data);
+          @out.write(data);
           @out.flush(); @out.close();
         } //save
         
         public virtual void save(string data) {
           java.io.BufferedWriter writer = new java.io.BufferedWriter(new java.io.FileWriter(file));
-          ((java.io.Writer)writer).write(data);
+          writer.write(data);
           writer.flush(); writer.close();
         } //save
         

@@ -33,7 +33,7 @@ public partial class GooglePatentGrabber:PatentGrabber,Runnable {
         public override void  initCookie() {
             URL url = new URL("http://www.google.com");
             HttpURLConnection connection = (HttpURLConnection) url.openConnection();
-            cookie = ((URLConnection) connection).getHeaderField("Set-Cookie");
+            cookie = connection.getHeaderField("Set-Cookie");
             connection.disconnect();
         }
         public virtual string fix_url(string url) {
