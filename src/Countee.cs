@@ -23,7 +23,7 @@ namespace PatentNet {
         /// Tab-separated "name&lt;TAB&gt;count" is the line format the analyzer's reports rely on.
         /// </summary>
         public override string ToString() {
-            return new java.lang.StringBuffer().append(name).append("\t").append(count).ToString();
+            return name + "\t" + count;
         } //toString
     } //class Countee
 }

@@ -12,14 +12,13 @@ namespace PatentNet {
         /// without a dot.
         /// </summary>
         public virtual string getEXT() {
-            string ext = null;
             if(file.isFile()) {
                 string fname = file.getName();
                 int i = fname.LastIndexOf(".", StringComparison.Ordinal);
                 // A name ending in a dot yields an empty extension, not null.
                 if(i>-1) return fname.Substring(i+1);
             }
-            return ext;
+            return null;
         } //getExtension
 
         public FileWrapper(java.io.File file) {

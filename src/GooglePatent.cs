@@ -151,8 +151,7 @@ namespace PatentNet {
         public static string parseACLM(string @string) {
             string s1 = "<div id=patent_claims_v>";
             string s2 = "<a name=\"selected_pages_anchor\">";
-            @string = URLConnectionWrapper.deTag(StringUtils.substring(@string, s1, s2));
-            return @string;
+            return URLConnectionWrapper.deTag(StringUtils.substring(@string, s1, s2));
         } //parseACLM
         /// <summary>
         /// Each link under the citations anchor up to the first table end contributes its visible

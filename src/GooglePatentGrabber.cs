@@ -186,7 +186,7 @@ public partial class GooglePatentGrabber:PatentGrabber,Runnable {
                     Thread.sleep(10000L);
                 }
             }
-            new FileWrapper(fileInFolder(new StringBuffer().append(patent_number).append(".pdf").ToString())).save(bytes);
+            new FileWrapper(fileInFolder(patent_number+".pdf")).save(bytes);
             // The second 10-second pause comes after every saved PDF, so requests are spaced out
             // even when nothing is refused.
             Thread.sleep(10000L);

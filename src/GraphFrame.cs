@@ -62,21 +62,20 @@ public class GraphFrame:Frame,ActionListener,WindowListener {
         /// comparison here.
         /// </summary>
         public virtual void  actionPerformed(ActionEvent actionevent) {
-            // XOR with true flips the flag, so each menu click switches one force on or off.
-            bool toggle = true;
+            // Each menu click switches one force on or off.
             MenuItem menuitem = (MenuItem) actionevent.getSource();
             if (menuitem.getLabel().Equals("Relax"))
-                panel.relaxing = panel.relaxing^toggle;
+                panel.relaxing = !panel.relaxing;
             if (menuitem.getLabel().Equals("Wall"))
-                panel.wall = panel.wall^toggle;
+                panel.wall = !panel.wall;
             if (menuitem.getLabel().Equals("Center"))
-                panel.force_center = panel.force_center^toggle;
+                panel.force_center = !panel.force_center;
             if (menuitem.getLabel().Equals("Spring"))
-                panel.spring = panel.spring^toggle;
+                panel.spring = !panel.spring;
             if (menuitem.getLabel().Equals("Repulsion"))
-                panel.repulsion = panel.repulsion^toggle;
+                panel.repulsion = !panel.repulsion;
             if (menuitem.getLabel().Equals("Gravity"))
-                panel.gravity = panel.gravity^toggle;
+                panel.gravity = !panel.gravity;
         }
 }
 }

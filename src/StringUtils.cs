@@ -13,7 +13,7 @@ namespace PatentNet
 			string s;
 			s = i.ToString();
 			if (s.Length < 2)
-				s = new java.lang.StringBuffer().append("0").append(s).ToString();
+				s = "0" + s;
 			return s;
 		}
 		
@@ -23,7 +23,7 @@ namespace PatentNet
 		public static string to2(string @string)
 		{
 			if (@string.Length < 2)
-				@string = new java.lang.StringBuffer().append("0").append(@string).ToString();
+				@string = "0" + @string;
 			return @string;
 		}
 		
