@@ -108,12 +108,7 @@ namespace java.io
         public FileOutputStream(File file) : base(new FileStream(file.getPath(), FileMode.Create)) { }
     }
 
-    public class FilterOutputStream : OutputStream
-    {
-        internal FilterOutputStream(Stream stream) : base(stream) { }
-    }
-
-    public class BufferedOutputStream : FilterOutputStream
+    public class BufferedOutputStream : OutputStream
     {
         public BufferedOutputStream(OutputStream @out) : base(new BufferedStream(@out.stream)) { }
     }

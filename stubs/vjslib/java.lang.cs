@@ -34,8 +34,6 @@ namespace java.lang
 
         public StringBuffer append(char c) { buffer.Append(c); return this; }
 
-        public StringBuffer append(object obj) { return append(obj == null ? null : obj.ToString()); }
-
         public override string ToString() { return buffer.ToString(); }
     }
 
